@@ -1,6 +1,6 @@
 using BRARAVAN.TALDETRO.Api.Service.Classes;
 using BRARAVAN.TALDETRO.Api.Service.Models;
-using BRARAVAN.TALDETRO.Api.Service.Models.enums;
+using static BRARAVAN.TALDETRO.Api.Service.Models.enums;
 using System;
 
 namespace BRARAVAN.TALDETRO.Api.Service
