@@ -31,6 +31,7 @@ namespace BRARAVAN.TALDETRO.Api.Service.Classes
             catch (Exception ex)
             {
                 string wLogMessage = "fail to convert json data: data=(" + wJSON_response + ") err=(" + ex.Message + ")";
+                clsLog.log(wLogMessage);
             }
 
             return (wReturn);
