@@ -124,6 +124,23 @@ namespace BRARAVAN.TALDETRO.Tests
         }
 
         [Fact]
+        public void MissingLogFolderDoesNotStopTheCall()
+        {
+            Config config = new Config().Instance;
+            config.LogParameters.FilePath = logPath + "missing/";
+            try
+            {
+                PaymentEnd.PaymentEndResponse response = api.paymentEnd(null);
+
+                Assert.False(response.result.success);
+            }
+            finally
+            {
+                config.LogParameters.FilePath = logPath;
+            }
+        }
+
+        [Fact]
         public void ServerThatIsNotThereGivesRetryWithTheRequestHeader()
         {
             ValidateCode.ValidateCodeRequest request = new ValidateCode.ValidateCodeRequest() { transitdata = Transit("V-2") };

@@ -5,6 +5,9 @@ namespace BRARAVAN.TALDETRO.Api.Service.Classes
 {
     class clsFile
     {
+        [ThreadStatic]
+        static bool wLogging;
+
         public static bool writeFile(string _fullFileName, string _fileContent, bool _append = false)
         {
             bool wRet = false;
@@ -24,16 +27,23 @@ namespace BRARAVAN.TALDETRO.Api.Service.Classes
                     wFile = File.AppendText(_fullFileName);
                 }
 
-                wFile.WriteLine(_fileContent);
-                wFile.Close();
+                using (wFile)
+                {
+                    wFile.WriteLine(_fileContent);
+                }
 
                 wRet = true;
             }
             catch (Exception ex)
             {
                 // On failure this logs and returns false. Through clsLog.log this can call
-                // writeFile again.
-                clsLog.log(ex.Message);
+                // writeFile again; a failure there is not logged once more.
+                if (!wLogging)
+                {
+                    wLogging = true;
+                    clsLog.log(ex.Message);
+                    wLogging = false;
+                }
             }
 
             return wRet;

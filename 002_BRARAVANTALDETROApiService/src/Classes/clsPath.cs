@@ -42,8 +42,8 @@ namespace BRARAVAN.TALDETRO.Api.Service.Classes
                 if (wRet.Substring(wRet.Length - 1) != @"\") wRet = wRet + @"\";
 
                 // Collapses doubled backslashes, including one that the line above can create.
-                // This also turns a leading \\ of a UNC path into a single \.
-                wRet = wRet.Replace(@"\\", @"\");
+                // A leading \\ of a UNC path is kept.
+                wRet = (wRet.StartsWith(@"\\") ? @"\" : "") + wRet.Replace(@"\\", @"\");
 
                 if (!System.IO.Directory.Exists(wRet))
                 {
