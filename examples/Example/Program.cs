@@ -10,8 +10,8 @@ using System.IO;
 namespace Example
 {
     /// <summary>
-    /// Runs the five operations of part 002 for one transit code, then dispatches two events with
-    /// part 001.
+    /// Runs the five operations of BRARAVAN.TALDETRO.Api.Service for one transit code, then
+    /// dispatches two events with BRARAVAN.TALDETRO.WebServices.
     /// </summary>
     public static class Program
     {

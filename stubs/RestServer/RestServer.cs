@@ -1,4 +1,4 @@
-// Stand-in for the central parking server that part 002 (BRARAVAN.TALDETRO.Api.Service) posts
+// Stand-in for the central parking server that BRARAVAN.TALDETRO.Api.Service posts
 // to, which can't be had here. It is not that server: it answers the five pages with plain
 // replies built from each request, so that the library's calls run end to end.
 using Newtonsoft.Json;
