@@ -15,11 +15,7 @@ namespace BRARAVAN.TALDETRO.Api.Service.Classes
         {
             try
             {
-                string wPath = "";
-
-                wPath = AppDomain.CurrentDomain.BaseDirectory;
-
-                return (wPath);
+                return (AppDomain.CurrentDomain.BaseDirectory);
             }
             catch (Exception ex)
             {
