@@ -12,7 +12,7 @@ namespace BRARAVAN.TALDETRO.Api.Service
     public class Reverse
     {
         /// <summary>
-        /// Metodo por el usuario para camelar una atenticacion
+        /// Metodo por el usuario para cancelar una autenticacion
         /// </summary>
         public ReverseResponse Execute(ReverseRequest _request)
         {
